@@ -81,6 +81,16 @@ namespace Privevex.Noah.HIPAALog
         internal System.Windows.Controls.Grid ExtraWSpaceSizeChangedGrid;
         internal System.Windows.Controls.Grid ExtraHSpaceSizeChangedGrid;
 
+        // Date range popup
+        internal System.Windows.Controls.RadioButton rbToday;
+        internal System.Windows.Controls.RadioButton rbPastOneHour;
+        internal System.Windows.Controls.RadioButton rbPastTwoHour;
+        internal System.Windows.Controls.RadioButton rbNewestOne;
+        internal System.Windows.Controls.RadioButton rbNewestTwo;
+        internal System.Windows.Controls.RadioButton rbCustom;
+        internal System.Windows.Controls.DatePicker dtDatePickerFrom;
+        internal System.Windows.Controls.DatePicker dtDatePickerTo;
+
         private bool _contentLoaded;
 
         /// <summary>
@@ -485,6 +495,67 @@ namespace Privevex.Noah.HIPAALog
                     
                     #line 558 "..\..\ActivityLogViewControl.xaml"
                     ExtraHSpaceSizeChangedGrid.SizeChanged += new System.Windows.SizeChangedEventHandler(this.MainGrid_SizeChanged);
+                    
+                    #line default
+                    #line hidden
+                    return;
+                case 52:
+                    _ppDateRange = ((System.Windows.Controls.Primitives.Popup)(target));
+                    return;
+                case 53:
+                    rbToday = ((RadioButton)(target));
+                    return;
+                case 54:
+                    rbPastOneHour = ((RadioButton)(target));
+                    return;
+                case 55:
+                    rbPastTwoHour = ((RadioButton)(target));
+                    return;
+                case 56:
+                    rbNewestOne = ((RadioButton)(target));
+                    return;
+                case 57:
+                    rbNewestTwo = ((RadioButton)(target));
+                    return;
+                case 58:
+                    rbCustom = ((RadioButton)(target));
+                    
+                    #line 177 "..\..\ActivityLogViewControl.xaml"
+                    rbCustom.Checked += new System.Windows.RoutedEventHandler(this.rbCustom_Checked);
+                    
+                    #line default
+                    #line hidden
+                    
+                    #line 177 "..\..\ActivityLogViewControl.xaml"
+                    rbCustom.Unchecked += new System.Windows.RoutedEventHandler(this.rbCustom_Checked);
+                    
+                    #line default
+                    #line hidden
+                    return;
+                case 59:
+                    dtDatePickerFrom = ((DatePicker)(target));
+                    
+                    #line 178 "..\..\ActivityLogViewControl.xaml"
+                    dtDatePickerFrom.SelectedDateChanged += new System.EventHandler<System.Windows.Controls.SelectionChangedEventArgs>(this.dtDatePickerFrom_SelectedDateChanged);
+                    
+                    #line default
+                    #line hidden
+                    return;
+                case 60:
+                    dtDatePickerTo = ((DatePicker)(target));
+                    return;
+                case 61:
+                    
+                    #line 181 "..\..\ActivityLogViewControl.xaml"
+                    ((Button)(target)).Click += new System.Windows.RoutedEventHandler(this.btnApplyDateRangeFilter_Click);
+                    
+                    #line default
+                    #line hidden
+                    return;
+                case 62:
+                    
+                    #line 182 "..\..\ActivityLogViewControl.xaml"
+                    ((Button)(target)).Click += new System.Windows.RoutedEventHandler(this.btnClose_Click);
                     
                     #line default
                     #line hidden

@@ -27,10 +27,14 @@ namespace Privevex.Noah.HIPAALog
     {
         private INoahClient _noahClient;
         private int _instanceId;
+        private static int _instance_counter;
+        private string document_action;
         private static ILog _log;
         private static BusinessAPI.BusinessAPI _businessApi;
 
         private static List<LogRecData> _records;
+        // The filtered, sorted records that the paging buttons page
+        private static LogRecData[] _pagedRecords;
         private static Popup _ppDateRange;
         private static GridViewColumnHeader _curSortCol;
 
@@ -68,6 +72,9 @@ namespace Privevex.Noah.HIPAALog
 
         public Window CallingWindow { get; set; }
 
+        // The host titles its window with it
+        public string Title { get; set; }
+
         #region Attached Properties
 
         public bool StackPanelPagingEnabledAct { get; set; } = true;
@@ -80,13 +87,13 @@ namespace Privevex.Noah.HIPAALog
         public int NumberOfRecordsAct { get; set; }
         public static readonly DependencyProperty _numberOfRecordsActProperty = DependencyProperty.Register(nameof(NumberOfRecordsAct), typeof(int), typeof(ActivityLogViewControl), new PropertyMetadata(0));
 
-        public int ListHeightAct { get; set; } = 489; // MainGridAct
+        public int ListHeightAct { get { return (int)GetValue(_listHeightActProperty); } set { SetValue(_listHeightActProperty, value); } } // MainGridAct
         public static readonly DependencyProperty _listHeightActProperty = DependencyProperty.Register(nameof(ListHeightAct), typeof(int), typeof(ActivityLogViewControl), new PropertyMetadata(489));
 
-        public int ListWidthAct { get; set; } = 599;
+        public int ListWidthAct { get { return (int)GetValue(_listWidthActProperty); } set { SetValue(_listWidthActProperty, value); } }
         public static readonly DependencyProperty _listWidthActProperty = DependencyProperty.Register(nameof(ListWidthAct), typeof(int), typeof(ActivityLogViewControl), new PropertyMetadata(599));
         
-        public Visibility MoreDataVisiblyAct { get; set; } = Visibility.Hidden;
+        public Visibility MoreDataVisiblyAct { get { return (Visibility)GetValue(_moreDataVisiblyActProperty); } set { SetValue(_moreDataVisiblyActProperty, value); } }
         public static readonly DependencyProperty _moreDataVisiblyActProperty = DependencyProperty.Register(nameof(MoreDataVisiblyAct), typeof(Visibility), typeof(ActivityLogViewControl), new PropertyMetadata(Visibility.Hidden));
 
         public string PagingStateText { get; set; }
@@ -96,7 +103,8 @@ namespace Privevex.Noah.HIPAALog
         public string SelectedArchive { get; set; } = "";
         public static readonly DependencyProperty _selectedArchiveProperty = DependencyProperty.Register(nameof(SelectedArchive), typeof(string), typeof(ActivityLogViewControl), new PropertyMetadata(""));
 
-        public List<ArchivedFile> ArchivedFilesList { get; set; }
+        public List<ArchivedFile> ArchivedFilesList { get { return (List<ArchivedFile>)GetValue(_archivedFilesListProperty); } set { SetValue(_archivedFilesListProperty, value); } }
+        public static readonly DependencyProperty _archivedFilesListProperty = DependencyProperty.Register(nameof(ArchivedFilesList), typeof(List<ArchivedFile>), typeof(ActivityLogViewControl), new PropertyMetadata(null));
 
         public int SelectedArchiveNumber { get; set; } = -1;
         public static readonly DependencyProperty _selectedArchiveNumberProperty = DependencyProperty.Register(nameof(SelectedArchiveNumber), typeof(int),
@@ -108,6 +116,8 @@ namespace Privevex.Noah.HIPAALog
         public ActivityLogViewControl()
         {
             InitializeComponent();
+            Loaded += UserControl_Loaded;
+            Unloaded += UserControl_Unloaded;
 
             // Get the instance identifier for this view
             _instance_counter++;
@@ -152,6 +162,11 @@ namespace Privevex.Noah.HIPAALog
 
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         { }
+
+        private void OnNoahClientCollectionEvent(object sender, EventArgs e)
+        {
+            _log.Debug("OnNoahClientCollectionEvent " + e);
+        }
 
         //==============================================================================
 
@@ -347,8 +362,8 @@ namespace Privevex.Noah.HIPAALog
                 // Parse rec.PatientId into 5 separate fields -------------------
                 rec = record.PatientId.Split(new string[] { ",", ":3\n" }, StringSplitOptions.RemoveEmptyEntries);
                 if (rec.Length > 3) { if (!_patientsNoFilterList.Contains(rec[0])) { _patientsNoFilterList.Add(rec[0]); } }
-                if (rec.Length == 4) { if (!_patientsFirstNameFilterList.Contains(rec[3])) { _patientsFirstNameFilterList.Add(rec[3]); } }
-                if (rec.Length == 5) { if (!_patientsMiddleNameFilterList.Contains(rec[4])) { _patientsMiddleNameFilterList.Add(rec[4]); } }
+                if (rec.Length > 3) { if (!_patientsFirstNameFilterList.Contains(rec[3])) { _patientsFirstNameFilterList.Add(rec[3]); } }
+                if (rec.Length > 4) { if (!_patientsMiddleNameFilterList.Contains(rec[4])) { _patientsMiddleNameFilterList.Add(rec[4]); } }
                 if (rec.Length > 5) { if (!_patientsLastNameFilterList.Contains(rec[5])) { _patientsLastNameFilterList.Add(rec[5]); } }
             }
 
@@ -460,7 +475,8 @@ namespace Privevex.Noah.HIPAALog
         //==============================================================================
         private void btnApplyDateRangeFilter_Click(object sender, RoutedEventArgs e)
         {
-            // Set dates
+            // Set dates of the chosen option
+            SetDatePickerDates();
             _fromDate = dtDatePickerFrom.SelectedDate;
             _toDateTime = dtDatePickerTo.SelectedDate;
 
@@ -544,8 +560,8 @@ namespace Privevex.Noah.HIPAALog
                         string comp = record.ComputerName;
                         if (comp.Length == 0) { comp = "_"; }
 
-                        writer.WriteLine(record.DateTime + "," + record.UserFullName + "," + record.UserName + "," + comp.Substring(1) + "," + record.PatientFirstName + "," +
-                                record.PatientMiddleName + "," + record.PatientLastName + "," + record.PatientId + "," + record.Activity + "," + record.NoahVersion);
+                        writer.WriteLine(record.DateTime + "," + record.UserFullName + "," + record.UserName + "," + comp.Substring(1) + "," + record.PatientNo + "," +
+                                record.Activity + "," + record.NoahVersion + "," + record.PatientFirstName + "," + record.PatientMiddleName + "," + record.PatientLastName);
                         wroteLines++;
                     }
                 }
@@ -616,6 +632,9 @@ namespace Privevex.Noah.HIPAALog
             FilterData fd = GetCurrentFilter();
             int _numberOfPagingBtnClick = 0;
 
+            // No column keeps the current sort column
+            if (columnTag == null) { columnTag = _listSortField; }
+
             if (columnTag == "0" || columnTag == "1" || columnTag == "3" || columnTag == "4" || columnTag == "6" || columnTag == "7" ||
                 columnTag == "9" || columnTag == "10" || columnTag == "12" || columnTag == "13" || columnTag == "15" || columnTag == "16" || columnTag == "18" || columnTag == "19" || columnTag == "21" || columnTag == "22")
             {
@@ -653,7 +672,8 @@ namespace Privevex.Noah.HIPAALog
                 fd.SortingOrder = _listSortDirection;
 
                 if (_records == null || _records.Count == 0) return;
-                LogRecData[] s = _records.Where(x => AppResources.CheckFilter(x, fd)).ToArray();
+                LogRecData[] s = AppResources.SortRecords(_records.Where(x => AppResources.CheckFilter(x, fd)), fd).ToArray();
+                _pagedRecords = s;
                 // Arrays are lists without add/remove
                 int _maxRecordCount = s.Length;
                 if (s.Length == 0) _maxRecordCount = 0;
@@ -811,7 +831,7 @@ namespace Privevex.Noah.HIPAALog
 
             if (_pagingSet != null)
             {
-                _pagingSet = new AppResources.Paginate<LogRecData>(_records, _maxRecordsPerPage).PagingDisplay(-1);
+                _pagingSet = new AppResources.Paginate<LogRecData>(_pagedRecords, _maxRecordsPerPage).PagingDisplay(-1);
                 if (_pagingSet != null)
                 {
                     LogRecData[] dSet = (LogRecData[])_pagingSet[0];
@@ -827,7 +847,7 @@ namespace Privevex.Noah.HIPAALog
                 lstLog.Items.Refresh();
 
                 // Show actual display
-                int _maxRecordCount = _records.Count;
+                int _maxRecordCount = _pagedRecords.Length;
                 int nMin = AppResources.Paginate<LogRecData>.ActualDisplayedIndexBetweenNumbers;
                 int nMax = AppResources.Paginate<LogRecData>.ActualDisplayedIndexBetweenNumbers + _maxRecordsPerPage;
                 if (nMax >= _maxRecordCount) nMax = _maxRecordCount;
@@ -860,9 +880,8 @@ namespace Privevex.Noah.HIPAALog
             if (_pagingSet == null) return;
             if (_pagingSet.Count == 1) return;
             // Reload list for paging
-            FilterData fd = GetCurrentFilter();
             if (_records == null || _records.Count == 0) return;
-            LogRecData[] s = _records.Where(x => AppResources.CheckFilter(x, fd)).ToArray();
+            LogRecData[] s = _pagedRecords;
 
             if (_pagingSet != null)
             {
@@ -886,7 +905,7 @@ namespace Privevex.Noah.HIPAALog
                 lstLog.Items.Refresh();
 
                 // Show actual display
-                int _maxRecordCount = _filterSortedRecords.Count;
+                int _maxRecordCount = s.Length;
                 int nMin = AppResources.Paginate<LogRecData>.ActualDisplayedIndexBetweenNumbers;
                 int nMax = AppResources.Paginate<LogRecData>.ActualDisplayedIndexBetweenNumbers + _maxRecordsPerPage;
                 if (nMax >= _maxRecordCount) nMax = _maxRecordCount;
@@ -967,6 +986,7 @@ namespace Privevex.Noah.HIPAALog
 
         private void BtnCloseArchive_OnClick(object sender, RoutedEventArgs e)
         {
+            ArchivedFilesList = null;
         }
     }
 }
