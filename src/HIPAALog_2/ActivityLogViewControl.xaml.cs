@@ -302,11 +302,11 @@ namespace Privevex.Noah.HIPAALog
         {
             LogRecData record = new LogRecData();
             record.Activity = logType;
-            record.Notes = lastDate.Date.ToString("yyyy-MM-dd") + " " + lastDate.Date.ToString("HH:mm:ss");
+            record.Notes = lastDate.Date.ToString("yyyy-MM-dd") + " " + lastDate.ToString("HH:mm:ss");
             record.ComputerName = "_" + LogAccess.computerName;
-            record.DateTime = firstDate.Date.ToString("yyyy-MM-dd") + " " + firstDate.Date.ToString("HH:mm:ss");
+            record.DateTime = firstDate.Date.ToString("yyyy-MM-dd") + " " + firstDate.ToString("HH:mm:ss");
             record.NoahVersion = LogAccess.NOAH_Version + "-SI";
-            record.Notes = "E:" + numberOfRecords + " A:" + (filename == "" ? 0 : 1);
+            record.Notes += " E:" + numberOfRecords + " A:" + (filename == "" ? 0 : 1);
 
             _businessApi.AddActivityLog(record, false);
         }
@@ -367,14 +367,14 @@ namespace Privevex.Noah.HIPAALog
                 if (rec.Length > 5) { if (!_patientsLastNameFilterList.Contains(rec[5])) { _patientsLastNameFilterList.Add(rec[5]); } }
             }
 
-            _usersFilterList.Sort((a, b) => a.CompareTo(b));
-            _computerNameFilterList.Sort((a, b) => a.CompareTo(b));
-            _patientsNoFilterList.Sort((a, b) => a.CompareTo(b));
-            _activitysFilterList.Sort((a, b) => a.CompareTo(b));
-            _patientsFirstNameFilterList.Sort((a, b) => a.CompareTo(b));
-            _patientsMiddleNameFilterList.Sort((a, b) => a.CompareTo(b));
-            _patientsLastNameFilterList.Sort((a, b) => a.CompareTo(b));
-            _noahVersionFilterList.Sort((a, b) => a.CompareTo(b));
+            _usersFilterList.Sort(1, _usersFilterList.Count - 1, Comparer<string>.Default);
+            _computerNameFilterList.Sort(1, _computerNameFilterList.Count - 1, Comparer<string>.Default);
+            _patientsNoFilterList.Sort(1, _patientsNoFilterList.Count - 1, Comparer<string>.Default);
+            _activitysFilterList.Sort(1, _activitysFilterList.Count - 1, Comparer<string>.Default);
+            _patientsFirstNameFilterList.Sort(1, _patientsFirstNameFilterList.Count - 1, Comparer<string>.Default);
+            _patientsMiddleNameFilterList.Sort(1, _patientsMiddleNameFilterList.Count - 1, Comparer<string>.Default);
+            _patientsLastNameFilterList.Sort(1, _patientsLastNameFilterList.Count - 1, Comparer<string>.Default);
+            _noahVersionFilterList.Sort(1, _noahVersionFilterList.Count - 1, Comparer<string>.Default);
 
             int Prev_cmbUserIndex = cmbUser.SelectedIndex;
             int Prev_cmbComputerNameIndex = cmbComputerName.SelectedIndex;
@@ -440,16 +440,16 @@ namespace Privevex.Noah.HIPAALog
             }
             if (rbPastOneHour.IsChecked == true)
             {
-                dt = DateTime.Now.Date;
+                dt = DateTime.Now;
                 dtDatePickerFrom.SelectedDate = dt.AddHours(-1);
-                dtDatePickerTo.SelectedDate = dt.AddHours(24);
+                dtDatePickerTo.SelectedDate = dt;
                 return;
             }
             if (rbPastTwoHour.IsChecked == true)
             {
-                dt = DateTime.Now.Date;
+                dt = DateTime.Now;
                 dtDatePickerFrom.SelectedDate = dt.AddHours(-2);
-                dtDatePickerTo.SelectedDate = dt.AddHours(24);
+                dtDatePickerTo.SelectedDate = dt;
                 return;
             }
             if (rbNewestOne.IsChecked == true)
@@ -477,8 +477,8 @@ namespace Privevex.Noah.HIPAALog
         {
             // Set dates of the chosen option
             SetDatePickerDates();
-            _fromDate = dtDatePickerFrom.SelectedDate;
-            _toDateTime = dtDatePickerTo.SelectedDate;
+            _fromDate = dtDatePickerFrom.SelectedDate ?? _fromDate;
+            _toDateTime = dtDatePickerTo.SelectedDate ?? _toDateTime;
 
             // Starts displaying the filtered file
             ShowLogDataSortedFiltered(null);
@@ -761,7 +761,7 @@ namespace Privevex.Noah.HIPAALog
             List<string> list = (List<string>)cmb.ItemsSource;
             if (list == null) return;
 
-            if (list.ElementAt(0) == "Any")
+            if (list.FirstOrDefault() == "Any")
             { list.RemoveAt(0); }
             else
             { list.Insert(0, "Any"); }
