@@ -408,15 +408,15 @@ namespace Privevex.Noah.HIPAALog
         {
             FilterData fd = new FilterData();
 
-            fd.cmbUser = (string)cmbUser.Text;
-            fd.cmbComputerName = (string)cmbComputerName.Text;
-            fd.cmbPatientNo = (string)cmbPatientNo.Text;
-            fd.cmbActivity = (string)cmbActivity.Text;
-            fd.cmbPatientFirstName = (string)cmbPatientFirstName.Text;
-            fd.cmbPatientMiddleName = (string)cmbPatientMiddleName.Text;
-            fd.cmbPatientLastName = (string)cmbPatientLastName.Text;
-            fd.cmbNoahVersion = (string)cmbNoahVersion.Text;
-            fd.cmbNotes = (string)cmbNotes.Text;
+            fd.cmbUser = cmbUser.Text;
+            fd.cmbComputerName = cmbComputerName.Text;
+            fd.cmbPatientNo = cmbPatientNo.Text;
+            fd.cmbActivity = cmbActivity.Text;
+            fd.cmbPatientFirstName = cmbPatientFirstName.Text;
+            fd.cmbPatientMiddleName = cmbPatientMiddleName.Text;
+            fd.cmbPatientLastName = cmbPatientLastName.Text;
+            fd.cmbNoahVersion = cmbNoahVersion.Text;
+            fd.cmbNotes = cmbNotes.Text;
 
             fd._fromDate = (DateTime)_fromDate;
             fd._toDateTime = (DateTime)_toDateTime;
@@ -531,8 +531,6 @@ namespace Privevex.Noah.HIPAALog
             // Select folder
             System.Windows.Forms.SaveFileDialog folderDialog = new System.Windows.Forms.SaveFileDialog();
 
-            string temp = "";
-            if (!string.IsNullOrEmpty(temp)) { folderDialog.InitialDirectory = temp; }
             folderDialog.ShowDialog();
             if (string.IsNullOrEmpty(folderDialog.FileName)) return;
 
