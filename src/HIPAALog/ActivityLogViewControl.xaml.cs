@@ -67,7 +67,7 @@ namespace Privevex.Noah.HIPAALog
         private bool _firstRun;
         private Thread _thread;
         private static bool _fillLogRunning = false;
-        private Window w;
+        private Window _window;
         private bool _hideArchiveFuncionality;
 
         public Window CallingWindow { get; set; }
@@ -142,7 +142,7 @@ namespace Privevex.Noah.HIPAALog
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            w = Window.GetWindow(this);
+            _window = Window.GetWindow(this);
             if (!((bool)GetValue(DesignerProperties.IsInDesignModeProperty)))
             {
                 ResetLog();
@@ -293,7 +293,7 @@ namespace Privevex.Noah.HIPAALog
             FillInMoreDataInComboBox();
 
             this.Cursor = Cursors.Arrow;
-            if (w != null) { w.Cursor = Cursors.Arrow; }
+            if (_window != null) { _window.Cursor = Cursors.Arrow; }
             Enable_DisableControls(true);
             _fillLogRunning = false;
         }
@@ -618,7 +618,7 @@ namespace Privevex.Noah.HIPAALog
             if (_pagingSet.Count < 1) return;
 
             Enable_DisableControls(false);
-            if (w != null) { w.Cursor = System.Windows.Input.Cursors.Wait; }
+            if (_window != null) { _window.Cursor = System.Windows.Input.Cursors.Wait; }
             this.Cursor = System.Windows.Input.Cursors.Wait;
             _fillInMoreData = false; 
 
@@ -951,7 +951,7 @@ namespace Privevex.Noah.HIPAALog
             if (_records.Count == 0) return;
 
             Enable_DisableControls(false);
-            if (w != null) { w.Cursor = System.Windows.Input.Cursors.Wait; }
+            if (_window != null) { _window.Cursor = System.Windows.Input.Cursors.Wait; }
             this.Cursor = System.Windows.Input.Cursors.Wait;
 
             int i = _records.Count - 1;
